@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using AxMSTSCLib;
 
@@ -8,11 +9,13 @@ namespace WinRDP
     /// <summary>
     /// The main window: the remote desktop control fills it. When the window loads, every option is
     /// set on the control and it connects; when the session ends, the disconnect dialog is shown
-    /// and the window closes.
+    /// and the window closes. With EnableLogging each handler appends a line to the run's log file
+    /// in the current directory.
     /// </summary>
     class MainForm : Form
     {
         private readonly CommandLineOptions options;
+        private readonly String logFile = "WinRDP_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
 
         public AxMsRdpClient9NotSafeForScripting Rdp { get; } = new AxMsRdpClient9NotSafeForScripting();
 
@@ -27,10 +30,20 @@ namespace WinRDP
             Rdp.OnDisconnected += Rdp_OnDisconnected;
             Controls.Add(Rdp);
             Load += MainForm_Load;
+            FormClosing += MainForm_FormClosing;
+        }
+
+        private void Log(String text)
+        {
+            if (options.EnableLogging)
+            {
+                File.AppendAllText(logFile, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text + Environment.NewLine);
+            }
         }
 
         private void MainForm_Load(Object sender, EventArgs e)
         {
+            Log("Load");
             Rdp.Server = options.Server;
             Rdp.UserName = options.Username;
             Rdp.Domain = options.Domain;
@@ -53,19 +66,27 @@ namespace WinRDP
 
         private void Rdp_OnConnecting(Object sender, EventArgs e)
         {
+            Log("OnConnecting");
         }
 
         private void Rdp_OnConnected(Object sender, EventArgs e)
         {
+            Log("OnConnected");
         }
 
         private void Rdp_OnDisconnected(Object sender, IMsTscAxEvents_OnDisconnectedEvent e)
         {
+            Log("OnDisconnected discReason=" + e.discReason);
             using (DisconnectForm dialog = new DisconnectForm(AcMstscDisconnectReasonTexts.GetText(e.discReason)))
             {
                 dialog.ShowDialog(this);
             }
             Close();
+        }
+
+        private void MainForm_FormClosing(Object sender, FormClosingEventArgs e)
+        {
+            Log("FormClosing");
         }
     }
 }
