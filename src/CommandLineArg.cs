@@ -3,8 +3,8 @@ using System;
 namespace WinRDP
 {
     /// <summary>
-    /// One parsed argument. Key is lower-cased before it is stored, and Value is set to null when
-    /// no single "=" is present.
+    /// One parsed argument. Key is what stands before the first "=", lower-cased before it is
+    /// stored; Value is all after it, and null when no "=" is present.
     /// </summary>
     class CommandLineArg
     {

@@ -39,8 +39,18 @@ namespace WinRDP
                         break;
                     }
 
-                    // check for option
-                    OptionsMapper(ref response, ref res);
+                    // check for option; a value that can't be read fails the argument as an
+                    // unknown key does
+                    try
+                    {
+                        OptionsMapper(ref response, ref res);
+                    }
+                    catch (Exception e) when (e is NullReferenceException || e is ArgumentNullException
+                        || e is FormatException || e is OverflowException)
+                    {
+                        response.Failures.Add(arg);
+                        response.Success = false;
+                    }
                 }
             }
 
@@ -53,14 +63,13 @@ namespace WinRDP
         }
 
         /// <summary>
-        /// Splits on every "="; only the part before the first "=" is the key, and Value is kept
-        /// only when there is exactly one "=".
+        /// Splits on the first "=": the part before it is the key, and all after it, any "="
+        /// included, is the Value, which is null when there is no "=".
         /// </summary>
         private static CommandLineArg ParseArg(String arg)
         {
-            // With "a=b=c" the split gives three parts, so Value becomes null even though a value
-            // was given.
-            String[] t = arg.Split(new Char[] { '='});
+            // With "a=b=c" the split gives two parts, so Value is "b=c".
+            String[] t = arg.Split(new Char[] { '='}, 2);
             String key = t[0].ToLowerInvariant();
 
             return new CommandLineArg()
@@ -74,8 +83,8 @@ namespace WinRDP
 
 
         /// <summary>
-        /// Value can be null here for a value key with no "=", and the string and int parsers then
-        /// throw instead of reporting a failure.
+        /// Value can be null here for a value key with no "="; the string and int parsers then
+        /// throw, and Parse reports the argument as a failure.
         /// </summary>
         private static void OptionsMapper(ref CommandLineResponse res, ref CommandLineArg arg)
         {
@@ -170,8 +179,8 @@ namespace WinRDP
         }
 
         /// <summary>
-        /// Throws FormatException or OverflowException for text that is not a valid Int32; nothing
-        /// here catches it.
+        /// Throws FormatException or OverflowException for text that is not a valid Int32, and
+        /// ArgumentNullException for null; Parse reports the argument as a failure.
         /// </summary>
         private static Int32 OptionParseInt(String arg)
         {

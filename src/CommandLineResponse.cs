@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace WinRDP
 {
     /// <summary>
-    /// Success starts true and is cleared by any unknown argument; Failures keeps those arguments
-    /// exactly as they were typed.
+    /// Success starts true and is cleared by any unknown argument or value that can't be read;
+    /// Failures keeps those arguments exactly as they were typed.
     /// </summary>
     class CommandLineResponse
     {

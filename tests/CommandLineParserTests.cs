@@ -14,7 +14,7 @@ namespace WinRDP.Tests
         {
             CommandLineResponse response = CommandLineParser.Parse(new String[]
             {
-                "SERVER=host1", "port=3390", "username=bob", "title=\"a\\\"b\"", "width=800",
+                "SERVER=host1", "port=3390", "username=bob", "password=ab=cd", "title=\"a\\\"b\"", "width=800",
                 "width=640", "colordepth=16", "+drives", "-clip", "+clip", "-winkey", "+log"
             });
             CommandLineOptions options = response.Options;
@@ -25,6 +25,7 @@ namespace WinRDP.Tests
             Assert.Equal("host1", options.Server);
             Assert.Equal(3390, options.Port);
             Assert.Equal("bob", options.Username);
+            Assert.Equal("ab=cd", options.Password);
             Assert.Equal("a\"b", options.Title);
             Assert.Equal(640, options.Width);
             Assert.Equal(ColorDepths.TrueColor16, options.ColorDepth);
@@ -33,7 +34,6 @@ namespace WinRDP.Tests
             Assert.False(options.EnableWindowsKey);
             Assert.True(options.EnableLogging);
 
-            Assert.Equal("", options.Password);
             Assert.Equal("", options.Domain);
             Assert.Equal(1200, options.Height);
             Assert.Equal(20, options.MaxReconnectAttempts);
@@ -62,11 +62,12 @@ namespace WinRDP.Tests
         [Fact]
         public void UnknownArgumentsAreKeptAsTypedAndTheRestIsRead()
         {
-            CommandLineResponse response = CommandLineParser.Parse(new String[] { "server=a", "Colour=8", "port=1", "+Sound" });
+            CommandLineResponse response = CommandLineParser.Parse(new String[] { "server=a", "Colour=8", "port=abc", "width=800", "+Sound", "server", "port=1" });
 
             Assert.False(response.Success);
-            Assert.Equal(new String[] { "Colour=8", "+Sound" }, response.Failures.ToArray());
+            Assert.Equal(new String[] { "Colour=8", "port=abc", "+Sound", "server" }, response.Failures.ToArray());
             Assert.Equal("a", response.Options.Server);
+            Assert.Equal(800, response.Options.Width);
             Assert.Equal(1, response.Options.Port);
         }
     }
