@@ -7,6 +7,9 @@ using System.Windows.Forms;
 using AxMSTSCLib;
 using Xunit;
 
+// Mono's Windows Forms is not safe for windows made on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WinRDP.Tests
 {
     /// <summary>
