@@ -4,7 +4,7 @@ namespace WinRDP
 {
     /// <summary>
     /// The disconnect reason codes (discReason) of the remote desktop control that
-    /// AcMstscDisconnectReasonTexts names.
+    /// AxMstscDisconnectReasonTexts names.
     /// </summary>
     enum AxMstscDisconnectReasonCodes
     {

@@ -77,7 +77,7 @@ namespace WinRDP
         private void Rdp_OnDisconnected(Object sender, IMsTscAxEvents_OnDisconnectedEvent e)
         {
             Log("OnDisconnected discReason=" + e.discReason);
-            using (DisconnectForm dialog = new DisconnectForm(AcMstscDisconnectReasonTexts.GetText(e.discReason)))
+            using (DisconnectForm dialog = new DisconnectForm(AxMstscDisconnectReasonTexts.GetText(e.discReason)))
             {
                 dialog.ShowDialog(this);
             }

@@ -15,7 +15,7 @@ namespace WinRDP.Tests
         [InlineData(12345, "Unknown error", 100, 60)]
         public void GetTextGivesTextAndSize(Int32 discReason, String text, Int32 width, Int32 height)
         {
-            AcMstscDisconnectReasonTextRes res = AcMstscDisconnectReasonTexts.GetText(discReason);
+            AxMstscDisconnectReasonTextRes res = AxMstscDisconnectReasonTexts.GetText(discReason);
 
             Assert.Contains(text, res.Text);
             Assert.Equal(width, res.Width);

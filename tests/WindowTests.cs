@@ -78,7 +78,7 @@ namespace WinRDP.Tests
         [Fact]
         public void DisconnectDialogShowsTheTextAtItsSize()
         {
-            AcMstscDisconnectReasonTextRes res = AcMstscDisconnectReasonTexts.GetText(3);
+            AxMstscDisconnectReasonTextRes res = AxMstscDisconnectReasonTexts.GetText(3);
 
             using (DisconnectForm dialog = new DisconnectForm(res))
             {

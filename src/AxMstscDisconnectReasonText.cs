@@ -5,13 +5,13 @@ namespace WinRDP
     /// <summary>
     /// Maps a disconnect reason code to the message and dialog size shown to the user.
     /// </summary>
-    static class AcMstscDisconnectReasonTexts
+    static class AxMstscDisconnectReasonTexts
     {
         /// <summary>
         /// Any int is accepted; values with no named case, including unnamed enum values, fall to
         /// the default branch, so this never returns null.
         /// </summary>
-        public static AcMstscDisconnectReasonTextRes GetText(int discReason)
+        public static AxMstscDisconnectReasonTextRes GetText(int discReason)
         {
             // The cast never throws, even for numbers the enum does not name; unmatched values are
             // handled by the default branch.
@@ -22,14 +22,14 @@ namespace WinRDP
                 // Width and Height are the dialog size for this text, so a longer message needs a
                 // larger size here too.
                 case AxMstscDisconnectReasonCodes.Remote_By_User:
-                    return new AcMstscDisconnectReasonTextRes()
+                    return new AxMstscDisconnectReasonTextRes()
                     {
                         Text = "You were disconnected because another user connected using the same account.",
                         Width = 510,
                         Height = 110
                     };
                 case AxMstscDisconnectReasonCodes.By_Server:
-                    return new AcMstscDisconnectReasonTextRes()
+                    return new AxMstscDisconnectReasonTextRes()
                     {
                         Text = "You were disconnected by the destination machine.",
                         Width = 350,
@@ -82,7 +82,7 @@ namespace WinRDP
                 case AxMstscDisconnectReasonCodes.SSL_Err_Smartcard_Card_Blocked:
                     // The generic text spans six lines, two of them blank, which is why Height is
                     // 190 against 110 for the one-line messages.
-                    AcMstscDisconnectReasonTextRes res = new AcMstscDisconnectReasonTextRes();
+                    AxMstscDisconnectReasonTextRes res = new AxMstscDisconnectReasonTextRes();
                     res.Text = "Various reason for not being disconnected."
                         + Environment.NewLine 
                         + Environment.NewLine
@@ -100,7 +100,7 @@ namespace WinRDP
                 // Small dialog for the short fallback text; codes added to the enum show this
                 // until they get a case.
                 default:
-                    return new AcMstscDisconnectReasonTextRes()
+                    return new AxMstscDisconnectReasonTextRes()
                     {
                         Text = "Unknown error",
                         Width = 100,
@@ -114,7 +114,7 @@ namespace WinRDP
     /// Message and dialog size for a disconnect; Width and Height go together with the length of
     /// Text.
     /// </summary>
-    class AcMstscDisconnectReasonTextRes
+    class AxMstscDisconnectReasonTextRes
     {
         public String Text { get; set; }
         public Int32 Width { get; set; }
