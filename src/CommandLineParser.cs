@@ -124,27 +124,27 @@ namespace WinRDP
                 case CommandLineConstants.KEY_DISABLE_AUTO_RECONNECT:
                     // A single switch case serves both keys; the key decides whether the option is
                     // turned on or off.
-                    res.Options.EnableAutoReconnect = arg.Key == CommandLineConstants.KEY_ENABLE_AUTO_RECONNECT ? true : false;
+                    res.Options.EnableAutoReconnect = arg.Key == CommandLineConstants.KEY_ENABLE_AUTO_RECONNECT;
                     break;
                 case CommandLineConstants.KEY_ENABLE_CLIPBOARD:
                 case CommandLineConstants.KEY_DISABLE_CLIPBOARD:
-                    res.Options.EnableClipboard = arg.Key == CommandLineConstants.KEY_ENABLE_CLIPBOARD ? true : false;
+                    res.Options.EnableClipboard = arg.Key == CommandLineConstants.KEY_ENABLE_CLIPBOARD;
                     break;
                 case CommandLineConstants.KEY_ENABLE_DRIVES:
                 case CommandLineConstants.KEY_DISABLE_DRIVES:
-                    res.Options.EnableDrives = arg.Key == CommandLineConstants.KEY_ENABLE_DRIVES ? true : false;
+                    res.Options.EnableDrives = arg.Key == CommandLineConstants.KEY_ENABLE_DRIVES;
                     break;
                 case CommandLineConstants.KEY_ENABLE_PRINTERS:
                 case CommandLineConstants.KEY_DISABLE_PRINTERS:
-                    res.Options.EnablePrinters = arg.Key == CommandLineConstants.KEY_ENABLE_PRINTERS ? true : false;
+                    res.Options.EnablePrinters = arg.Key == CommandLineConstants.KEY_ENABLE_PRINTERS;
                     break;
                 case CommandLineConstants.KEY_ENABLE_SMARTCARDS:
                 case CommandLineConstants.KEY_DISABLE_SMARTCARDS:
-                    res.Options.EnableSmartCards = arg.Key == CommandLineConstants.KEY_ENABLE_SMARTCARDS ? true : false;
+                    res.Options.EnableSmartCards = arg.Key == CommandLineConstants.KEY_ENABLE_SMARTCARDS;
                     break;
                 case CommandLineConstants.KEY_ENABLE_WINDOWSKEY:
                 case CommandLineConstants.KEY_DISABLE_WINDOWSKEY:
-                    res.Options.EnableWindowsKey = arg.Key == CommandLineConstants.KEY_ENABLE_WINDOWSKEY ? true : false;
+                    res.Options.EnableWindowsKey = arg.Key == CommandLineConstants.KEY_ENABLE_WINDOWSKEY;
                     break;
                 // This key only turns support off; there is no argument to turn it back on.
                 case CommandLineConstants.KEY_DISABLE_CRED_SSP_SUPPORT:
@@ -152,7 +152,7 @@ namespace WinRDP
                     break;
                 case CommandLineConstants.KEY_ENABLE_COMPRESSION:
                 case CommandLineConstants.KEY_DISABLE_COMPRESSION:
-                    res.Options.EnableCompression = arg.Key == CommandLineConstants.KEY_ENABLE_COMPRESSION ? true : false;
+                    res.Options.EnableCompression = arg.Key == CommandLineConstants.KEY_ENABLE_COMPRESSION;
                     break;
                 case CommandLineConstants.KEY_ENABLE_LOGGING:
                     res.Options.EnableLogging = true;
